@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Accelerator pedal. forward is 1 only on a frame where a touch, mouse press or W key is on it,
+/// otherwise 0.
+/// </summary>
+public class PedalAcelerador : MonoBehaviour {
+
+	public int  forward;
+	
+	public void Update () 
+	{	
+		//Contiene el valor decimal del color del pedal. Se usa para aumentar la transparencia
+		float a = 0.2f;
+		// This is cleared every frame, so the pedal acts only while it is held down.
+		forward = 0;
+		
+		//Obtengo los colores del GUITexture
+		Color c = guiTexture.color;
+		
+		//Le asigno a la variable a, a.
+		c.a = a;
+		
+		//Coloco el color en el GUITexture
+		guiTexture.color = c;
+		
+		//Obtengo el touch en movil, el mouse en otras plataformas
+		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
+		{
+			foreach(Touch t in Input.touches)
+			{
+				// Any touch over the pedal counts, so it works alongside a finger on the wheel.
+				if(guiTexture.HitTest(t.position))
+				{
+					float a2 = 0.35f;
+					Color c2 = guiTexture.color;
+					c2.a = a2;
+					guiTexture.color = c2;
+					
+					forward = 1;
+				}
+			}
+		}
+		else
+		{
+			if(Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
+			{
+				float a2 = 0.35f;
+				Color c2 = guiTexture.color;
+				c2.a = a2;
+				guiTexture.color = c2;
+				
+				forward = 1;
+			}
+			
+			if(Input.GetKey(KeyCode.W))
+			{
+				float a3 = 0.35f;
+				Color c3 = guiTexture.color;
+				c3.a = a3;
+				guiTexture.color = c3;
+				
+				forward = 1;
+			}
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.Collections;
+
+public class SceneLoad : MonoBehaviour 
+{
+	public int time;
+	public string sceneName;
+	
+	public void Start()
+	{
+		StartCoroutine(LoadScene(sceneName, time));
+	}
+	
+	/// <summary>
+	/// The sceneName argument is ignored and "main_menu" is always loaded after time seconds.
+	/// </summary>
+	public IEnumerator LoadScene(string sceneName, int time)
+	{
+		yield return new WaitForSeconds(time);
+		Application.LoadLevel("main_menu");
+	}
+}
