@@ -63,7 +63,7 @@ public class LevelManager : MonoBehaviour {
 			if(Application.systemLanguage.ToString() == "Chinese"){
 				resultLabel.text = "太 棒 了 ！";
 			}else{
-				resultLabel.text = Application.systemLanguage.ToString();
+				resultLabel.text = "Excellent!";
 			}
 		}else if(time >= timeFor2Stars){
 			GameManager.levelStars[actualLevel-1] = "2";

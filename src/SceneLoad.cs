@@ -12,11 +12,11 @@ public class SceneLoad : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The sceneName argument is ignored and "main_menu" is always loaded after time seconds.
+	/// Loads sceneName after time seconds.
 	/// </summary>
 	public IEnumerator LoadScene(string sceneName, int time)
 	{
 		yield return new WaitForSeconds(time);
-		Application.LoadLevel("main_menu");
+		Application.LoadLevel(sceneName);
 	}
 }
