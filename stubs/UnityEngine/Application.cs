@@ -8,7 +8,7 @@ namespace UnityEngine
 	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 	public enum SystemLanguage { English, Chinese }
 	public enum KeyCode { W, S, Escape, Home }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public static class Application
 	{

@@ -95,7 +95,6 @@ namespace UnityEngine
 		public GUITexture guiTexture { get { return gameObject.GetComponent<GUITexture>(); } }
 		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
-		public Animation animation { get { return gameObject.GetComponent<Animation>(); } }
 		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
 		public Renderer renderer { get { return gameObject.GetComponent<Renderer>(); } }
 
@@ -198,7 +197,7 @@ namespace UnityEngine
 		Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		Quaternion localRotation = Quaternion.identity;
 
 		// Setting the parent keeps the local values.
 		public Transform parent
