@@ -139,6 +139,8 @@ public class LevelManager : MonoBehaviour {
 		
 		resultLabel.text = reason;
 		
+		StopClock();
+		
 		GUIGameControls.SetActive(false);
 		GUIResults.SetActive(true);		
 		

@@ -49,12 +49,14 @@ public class WheelAlignment : MonoBehaviour
 				// rpm gives 60 degrees per second.
 				RotationValue = RotationValue + (CorrespondingColliderRotation.rpm * 6 * Time.deltaTime);
 				cfgJoint.zMotion = ConfigurableJointMotion.Locked;
+				CorrespondingCollider.brakeTorque = 0;
 			}
 			else{
 				RotationValue = RotationValue + (CorrespondingCollider.rpm * 6 * Time.deltaTime);
 				cfgJoint.zMotion = ConfigurableJointMotion.Free;
 				// An unhitched trailer has its wheel brake held and its joint freed along z.
-				CorrespondingCollider.brakeTorque = 1000;
+				if(acoplado)
+					CorrespondingCollider.brakeTorque = 1000;
 			}
 		}
 		else

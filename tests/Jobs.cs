@@ -111,6 +111,7 @@ public class Jobs : Play
 		Assert.Equal("Desenganchar", Texture("BotonEnganche"));
 		Assert.False(Get<SmoothFollow>("Main Camera").closeCamera);
 		Assert.Equal(ConfigurableJointMotion.Locked, Get<ConfigurableJoint>("Acoplado").zMotion);
+		Assert.Equal(0, Get<WheelCollider>("AcopladoLeftWheel").brakeTorque);
 		Do("click 1100 440", "frames 1");
 		Assert.False(Get<CamionManejo>("Camion").AttachedTrailer);
 		Assert.Null(Get<ConfigurableJoint>("Acoplado").connectedBody);

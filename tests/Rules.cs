@@ -75,6 +75,8 @@ public class Rules : Play
 		Assert.Equal("Oh no, you have crashed!", Text("ResultLabel"));
 		Assert.Equal("Crash", Get<AudioSource>("Acoplado").clip.name);
 		Assert.Null(GameObject.Find("BotonSiguiente"));
+		Do("wait 31");
+		Assert.Equal("Oh no, you have crashed!", Text("ResultLabel"));
 		Do("click 600 300", "wait 30.1");
 		Assert.Equal("Time Out!", Text("ResultLabel"));
 		Do("wait 2");
