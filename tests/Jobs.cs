@@ -1,4 +1,4 @@
-// One test a job (J1..J14 of the design), each from a scene load and input.
+// One test a job of the game, each from a scene load and input.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,7 +6,7 @@ using Xunit;
 public class Jobs : Play
 {
 	[Fact]
-	public void J1_SplashLoadsTheMenuAfterItsTime()
+	public void SplashLoadsTheMenuAfterItsTime()
 	{
 		Do("wait 1.9");
 		Assert.Equal("splash", Application.loadedLevelName);
@@ -15,7 +15,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J2_LevelSelectShowsProgressAndLoadsUnlockedLevelsOnly()
+	public void LevelSelectShowsProgressAndLoadsUnlockedLevelsOnly()
 	{
 		GameManager.levels[1] = "unlocked";
 		GameManager.levelStars[1] = "2";
@@ -31,7 +31,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J3_SoundTogglesSwapTexturesAndSave()
+	public void SoundTogglesSwapTexturesAndSave()
 	{
 		Do("wait 3");
 		Assert.Equal("Off", Get<Renderer>("level1").material.mainTexture.name);
@@ -43,7 +43,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J4_AndroidEscapeLeavesTheLevelThenQuitsTheMenu()
+	public void AndroidEscapeLeavesTheLevelThenQuitsTheMenu()
 	{
 		Level(1);
 		Do("platform Android", "press Escape", "frames 1", "release Escape", "frames 2");
@@ -54,7 +54,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J5_PedalsAndLever()
+	public void PedalsAndLever()
 	{
 		Level(1);
 		Do("press W", "frames 2");
@@ -68,7 +68,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J6_SteeringWheelTurnsWrapsAndEasesBack()
+	public void SteeringWheelTurnsWrapsAndEasesBack()
 	{
 		Level(1);
 		Do("point 450 250", "press mouse", "frames 2");
@@ -83,7 +83,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J7_DrivingTorquePitchSteerAndBrakes()
+	public void DrivingTorquePitchSteerAndBrakes()
 	{
 		Level(1);
 		Assert.Equal(50, Get<WheelCollider>("MiddleLeftWheel").brakeTorque);
@@ -99,7 +99,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J8_HitchAndUnhitch()
+	public void HitchAndUnhitch()
 	{
 		Level(2);
 		Assert.False(Get<GUITexture>("BotonEnganche").enabled);
@@ -121,7 +121,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J9_CameraFollowsAndTurnsWithTheButtons()
+	public void CameraFollowsAndTurnsWithTheButtons()
 	{
 		Level(1);
 		Do("wait 3");
@@ -135,7 +135,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J10_WinningSavesStarsAndUnlocksTheNextLevel()
+	public void WinningSavesStarsAndUnlocksTheNextLevel()
 	{
 		Level(1);
 		Do("wait 1.05");
@@ -153,7 +153,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J11_ResultButtons()
+	public void ResultButtons()
 	{
 		Level(1);
 		Do("enter Camion WinPoint", "frames 1", "click 750 300", "frames 1");
@@ -167,7 +167,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J12_BarriersCycleAndStopAtTheEnd()
+	public void BarriersCycleAndStopAtTheEnd()
 	{
 		Level(1);
 		Assert.Equal("BarrierUp", Get<Animation>("BarrierTube").playing);
@@ -178,7 +178,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J13_WheelMeshesFollowTheirCollidersAndLeaveSlipMarks()
+	public void WheelMeshesFollowTheirCollidersAndLeaveSlipMarks()
 	{
 		Level(1);
 		Do("rpm 10", "slip 1.5", "frames 1");
@@ -193,7 +193,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J14_HudPiecesSizeThemselvesToTheScreen()
+	public void HudPiecesSizeThemselvesToTheScreen()
 	{
 		Do("wait 3");
 		Assert.Equal(100, Get<GUITexture>("Level1").pixelInset.height);
