@@ -72,11 +72,11 @@ public class GameManager : MonoBehaviour {
 	/// A value of 1 lets Escape quit from the menu; LevelManager sets it to 2 when going back to
 	/// the menu from a level.
 	/// </summary>
-	public static int ss;
+	public static int sceneState;
 	
 	void Start () {
 		totalLevels = levels.Length;
-		ss = 1;
+		sceneState = 1;
 	}
 	
 	/// <summary>
@@ -96,7 +96,7 @@ public class GameManager : MonoBehaviour {
         {
             if (Input.GetKeyUp (KeyCode.Home))
             	Application.Quit();
-			if (ss == 1 && Input.GetKeyUp (KeyCode.Escape))
+			if (sceneState == 1 && Input.GetKeyUp (KeyCode.Escape))
 				Application.Quit();
         }
 	}

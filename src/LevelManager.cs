@@ -129,7 +129,7 @@ public class LevelManager : MonoBehaviour {
 				Application.Quit();
 			if (Input.GetKeyUp (KeyCode.Escape)){
 				Application.LoadLevel("main_menu");
-				GameManager.ss = 2;
+				GameManager.sceneState = 2;
 				}
         }
 	}

@@ -56,9 +56,9 @@ public class levelSave : MonoBehaviour {
 	
 	public void menuClick(){
 		if(Input.GetMouseButtonDown(0)){
-			Ray rr = Camera.main.ScreenPointToRay(Input.mousePosition);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if(Physics.Raycast(rr,out hit)){
+			if(Physics.Raycast(ray,out hit)){
 				// This hits whatever the camera ray reaches, and only objects named level1 or
 				// level2 respond.
 				StartCoroutine("HitEffect",hit.transform);
