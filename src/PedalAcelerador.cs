@@ -10,16 +10,14 @@ public class PedalAcelerador : MonoBehaviour {
 	
 	public void Update () 
 	{	
-		//Contiene el valor decimal del color del pedal. Se usa para aumentar la transparencia
-		float a = 0.2f;
 		// This is cleared every frame, so the pedal acts only while it is held down.
 		forward = 0;
 		
 		//Obtengo los colores del GUITexture
 		Color c = guiTexture.color;
 		
-		//Le asigno a la variable a, a.
-		c.a = a;
+		//Le asigno la transparencia
+		c.a = 0.2f;
 		
 		//Coloco el color en el GUITexture
 		guiTexture.color = c;
@@ -32,10 +30,8 @@ public class PedalAcelerador : MonoBehaviour {
 				// Any touch over the pedal counts, so it works alongside a finger on the wheel.
 				if(guiTexture.HitTest(t.position))
 				{
-					float a2 = 0.35f;
-					Color c2 = guiTexture.color;
-					c2.a = a2;
-					guiTexture.color = c2;
+					c.a = 0.35f;
+					guiTexture.color = c;
 					
 					forward = 1;
 				}
@@ -45,20 +41,16 @@ public class PedalAcelerador : MonoBehaviour {
 		{
 			if(Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
 			{
-				float a2 = 0.35f;
-				Color c2 = guiTexture.color;
-				c2.a = a2;
-				guiTexture.color = c2;
+				c.a = 0.35f;
+				guiTexture.color = c;
 				
 				forward = 1;
 			}
 			
 			if(Input.GetKey(KeyCode.W))
 			{
-				float a3 = 0.35f;
-				Color c3 = guiTexture.color;
-				c3.a = a3;
-				guiTexture.color = c3;
+				c.a = 0.35f;
+				guiTexture.color = c;
 				
 				forward = 1;
 			}

@@ -14,14 +14,12 @@ public class PedalFreno : MonoBehaviour
 		// 0.
 		brake = 0;
 		
-		//Contiene el valor decimal del color del pedal. Se usa para aumentar la transparencia
-		float a = 0.2f;
 		
 		//Obtengo los colores del GUITexture
 		Color c = guiTexture.color;
 		
-		//Le asigno a la variable a, a.
-		c.a = a;
+		//Le asigno la transparencia
+		c.a = 0.2f;
 		
 		//Coloco el color en el GUITexture
 		guiTexture.color = c;
@@ -33,10 +31,8 @@ public class PedalFreno : MonoBehaviour
 			{
 				if(guiTexture.HitTest(t.position))
 				{
-					float a2 = 0.35f;
-					Color c2 = guiTexture.color;
-					c2.a = a2;
-					guiTexture.color = c2;
+					c.a = 0.35f;
+					guiTexture.color = c;
 					
 					brake = 1;
 				}
@@ -46,20 +42,16 @@ public class PedalFreno : MonoBehaviour
 		{
 			if(Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
 			{
-				float a2 = 0.35f;
-				Color c2 = guiTexture.color;
-				c2.a = a2;
-				guiTexture.color = c2;
+				c.a = 0.35f;
+				guiTexture.color = c;
 				
 				brake = 1;
 			}
 			
 			if(Input.GetKey(KeyCode.S))
 			{
-				float a3 = 0.35f;
-				Color c3 = guiTexture.color;
-				c3.a = a3;
-				guiTexture.color = c3;
+				c.a = 0.35f;
+				guiTexture.color = c;
 				
 				brake = 1;
 			}
