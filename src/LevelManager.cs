@@ -178,9 +178,8 @@ public class LevelManager : MonoBehaviour {
 	
 	public string LevelId(string name){
 		string[] nameSplited;
-		// Splits on the first character of the string, an underscore; a name without one throws on
-		// the index.
-		nameSplited = name.Split("_"[0]);
+		// Splits on the underscore; a name without one throws on the index.
+		nameSplited = name.Split('_');
 		return nameSplited[1];
 	}
 }
