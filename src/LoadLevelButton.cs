@@ -38,10 +38,10 @@ public class LoadLevelButton : MonoBehaviour {
 		if(nivelDesbloqueado){
 		guiTexture.texture = Resources.Load("BotonLevel" + levelToLoad) as Texture;
 		// Saved star strings "0" to "3" pick the Stars_ resource directly.
-		levelStars.guiTexture.texture = Resources.Load("Stars_" + gameManagerScript.EstrellasNivel(levelToLoad)) as Texture;
+		levelStars.texture = Resources.Load("Stars_" + gameManagerScript.EstrellasNivel(levelToLoad)) as Texture;
 		}else{
 		guiTexture.texture = Resources.Load("BotonLevelCandado") as Texture;
-		levelStars.guiTexture.texture = Resources.Load("Stars_0") as Texture;
+		levelStars.texture = Resources.Load("Stars_0") as Texture;
 		}
 		
 	}
