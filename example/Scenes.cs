@@ -36,7 +36,7 @@ public static class Scenes
 		sound.ier = Box("level2", new Vector3(1100, 740, 0));
 
 		// Six buttons a row; LoadLevelButton and StarsScript place their insets around these points.
-		for (int n = 1; n <= 24; n++)
+		for (int n = 1; n <= GameManager.levels.Length; n++)
 		{
 			GUITexture button = Gui("Level" + n, null, null, new Rect());
 			button.transform.localPosition = new Vector3(0.5f + (n - 1) % 6 * 0.1f, 0.6f - (n - 1) / 6 * 0.15f, 0);

@@ -13,7 +13,7 @@ public abstract class Play
 		string prefs = Path.Combine(Path.GetTempPath(), "truck-parking-tests.txt");
 		File.Delete(prefs);
 		PlayerPrefs.path = prefs;
-		for (int i = 0; i < 24; i++)
+		for (int i = 0; i < GameManager.levels.Length; i++)
 		{
 			GameManager.levels[i] = i == 0 ? "unlocked" : "locked";
 			GameManager.levelStars[i] = "0";
