@@ -14,7 +14,6 @@ public class PedalFreno : MonoBehaviour
 		// 0.
 		brake = 0;
 		
-		
 		//Obtengo los colores del GUITexture
 		Color c = guiTexture.color;
 		
